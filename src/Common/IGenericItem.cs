@@ -1,0 +1,9 @@
+namespace PELDEBEX.ServerCluster.Common
+{
+    /// <summary>
+    /// Marks an item the cluster handles generically.
+    /// </summary>
+    public interface IGenericItem
+    {
+    }
+}
