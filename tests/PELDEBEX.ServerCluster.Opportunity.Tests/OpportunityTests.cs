@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using PELDEBEX.Library.CommonLibrary;
 using PELDEBEX.ServerCluster.Common;
 using Xunit;
@@ -57,6 +59,63 @@ namespace PELDEBEX.ServerCluster.Opportunity.Tests
             Assert.Equal(60, copy.Probability);
         }
 
+        [Fact]
+        public void BinaryStreamGivesBackUnsetStringsAsNull()
+        {
+            Opportunity copy = RoundTrip(new Opportunity());
+
+            Assert.Null(copy.Name);
+            Assert.Null(copy.Comment);
+            Assert.Null(copy.Invoice);
+        }
+
+        [Fact]
+        public void EnumsAreKeptByName()
+        {
+            Opportunity opportunity = new Opportunity { Classification = OpportunityClassification.Lead, IndexUpdate = DBIndexUpdateMethod.Delete };
+            OpportunityIndex index = new OpportunityIndex { Classification = OpportunityClassification.Lead };
+            OpportunityProperty property = new OpportunityProperty { PropertyType = OpportunityPropertyType.Type };
+
+            Assert.Equal("Lead", Column(typeof(Opportunity), Constants.OpportunityConstants.Classification).GetValue(opportunity));
+            Assert.Equal("Delete", Column(typeof(Opportunity), Constants.OpportunityConstants.IndexUpdate).GetValue(opportunity));
+            Assert.Equal("Lead", Column(typeof(OpportunityIndex), Constants.OpportunityConstants.Classification).GetValue(index));
+            Assert.Equal("Type", Column(typeof(OpportunityProperty), Constants.OpportunityPropertyConstants.Type).GetValue(property));
+            Assert.Equal(OpportunityClassification.Lead, opportunity.Classification);
+            Assert.Equal(DBIndexUpdateMethod.Delete, opportunity.IndexUpdate);
+            Assert.Equal(OpportunityClassification.Lead, index.Classification);
+            Assert.Equal(OpportunityPropertyType.Type, property.PropertyType);
+        }
+
+        [Fact]
+        public void UnsetOrUnknownEnumNamesReadAsDefaultWhileUnsetIndexUpdateThrows()
+        {
+            OpportunityIndex index = new OpportunityIndex();
+            Column(typeof(OpportunityIndex), Constants.OpportunityConstants.Classification).SetValue(index, "Prospect");
+
+            Assert.Equal(default(OpportunityClassification), new Opportunity().Classification);
+            Assert.Equal(default(OpportunityPropertyType), new OpportunityProperty().PropertyType);
+            Assert.Equal(default(OpportunityClassification), index.Classification);
+            Assert.Throws<ArgumentNullException>(() => new Opportunity().IndexUpdate);
+        }
+
+        [Fact]
+        public void OpportunityServesAsIndexItemAndEqualsOnNameAndId()
+        {
+            Opportunity opportunity = new Opportunity { Id = Guid.NewGuid(), Timestamp = new DateTime(2026, 12, 1), Name = "Fleet renewal" };
+            IIndexItem item = opportunity;
+            item.CommentId = Guid.NewGuid();
+
+            Assert.Equal(opportunity.Id.ToString(), item.UID);
+            Assert.Equal(opportunity.Id, item.ItemId);
+            Assert.Equal(opportunity.Timestamp, item.ItemTimestamp);
+            Assert.Equal("Fleet renewal", item.BinaryFileFriendlyName);
+            Assert.True(item.IsKnown);
+            Assert.Equal(Guid.Empty, item.CommentId);
+            Assert.True(opportunity.Equals(new Opportunity { Id = opportunity.Id, Name = "Fleet renewal" }));
+            Assert.False(opportunity.Equals(new Opportunity { Id = opportunity.Id, Name = "Fleet" }));
+            Assert.False(opportunity.Equals(new Opportunity { Name = "Fleet renewal" }));
+        }
+
         private static Opportunity RoundTrip(Opportunity original)
         {
             MemoryStream stream = new MemoryStream();
@@ -66,6 +125,15 @@ namespace PELDEBEX.ServerCluster.Opportunity.Tests
             copy.SetDataFrom(new CustomBinaryReader(stream));
             Assert.Equal(stream.Length, stream.Position);
             return (Opportunity)copy;
+        }
+
+        /// <summary>
+        /// The private field that stores the given column.
+        /// </summary>
+        private static FieldInfo Column(Type item, string name)
+        {
+            return item.GetFields(BindingFlags.Instance | BindingFlags.NonPublic)
+                .Single(field => field.GetCustomAttribute<FieldAttribute>()?.Name == name);
         }
     }
 }
