@@ -12,7 +12,7 @@ namespace PELDEBEX.ServerCluster.Opportunity
     [ItemAttribute("Opportunity")]
     public class Opportunity : ObjectBase<Opportunity>, IEquatable<Opportunity>, IIndexItem, IGenericItem, PELDEBEX.Library.CommonLibrary.ICustomBinarySerializable
     {
-        [PELDEBEX.ServerCluster.Common.Field("CVclassification")] private string m_classification;
+        [Field("CVclassification")] private string m_classification;
         /// <summary>
         /// Holds the DBIndexUpdateMethod name; IndexUpdate throws when reading it while this field
         /// is still null.
@@ -38,14 +38,14 @@ namespace PELDEBEX.ServerCluster.Opportunity
         private Guid m_ReminderId;
         private string m_Invoice;
 
-        [PELDEBEX.ServerCluster.Common.Field("CVname")]
+        [Field("CVname")]
         public string Name
         {
             get { return m_Name; }
             set { m_Name = value; }
         }
 
-        [PELDEBEX.ServerCluster.Common.Field("CVexpiryDate")]
+        [Field("CVexpiryDate")]
         public DateTime ExpiryDate
         {
             get { return m_ExpiryDate; }
@@ -66,42 +66,42 @@ namespace PELDEBEX.ServerCluster.Opportunity
             set { m_TypeId = value; }
         }
 
-        [PELDEBEX.ServerCluster.Common.Field("CVownerId")]
+        [Field("CVownerId")]
         public Guid OwnerId
         {
             get { return m_OwnerId; }
             set { m_OwnerId = value; }
         }
 
-        [PELDEBEX.ServerCluster.Common.Field("CVsaleAmount")]
+        [Field("CVsaleAmount")]
         public float SaleAmount
         {
             get { return m_SaleAmount; }
             set { m_SaleAmount = value; }
         }
 
-        [PELDEBEX.ServerCluster.Common.Field("CVcurrency")]
+        [Field("CVcurrency")]
         public Guid CurrencyId
         {
             get { return m_CurrencyId; }
             set { m_CurrencyId = value; }
         }
 
-        [PELDEBEX.ServerCluster.Common.Field("CVcampaignId")]
+        [Field("CVcampaignId")]
         public Guid CampaignId
         {
             get { return m_CampaignId; }
             set { m_CampaignId = value; }
         }
 
-        [PELDEBEX.ServerCluster.Common.Field("CVcomment")]
+        [Field("CVcomment")]
         public string Comment
         {
             get { return m_Comment; }
             set { m_Comment = value; }
         }
 
-        [PELDEBEX.ServerCluster.Common.Field("CVprobability")]
+        [Field("CVprobability")]
         public int Probability
         {
             get { return m_Probability; }

@@ -15,7 +15,7 @@ namespace PELDEBEX.ServerCluster.Opportunity
         /// Stored as the enum's name, not its number, so renaming an OpportunityClassification
         /// member breaks reading rows already saved.
         /// </summary>
-        [PELDEBEX.ServerCluster.Common.Field("CVclassification")] private string m_classification;
+        [Field("CVclassification")] private string m_classification;
         private Guid m_Id;
         private string m_Name;
         private DateTime m_ExpiryDate;
@@ -35,77 +35,77 @@ namespace PELDEBEX.ServerCluster.Opportunity
         private int m_Probability;
         private string m_Invoice;
 
-        [PELDEBEX.ServerCluster.Common.Field("CVid")]
+        [Field("CVid")]
         public Guid Id
         {
             get { return m_Id; }
             set { m_Id = value; }
         }
 
-        [PELDEBEX.ServerCluster.Common.Field("CVname")]
+        [Field("CVname")]
         public string Name
         {
             get { return m_Name; }
             set { m_Name = value; }
         }
 
-        [PELDEBEX.ServerCluster.Common.Field("CVexpiryDate")]
+        [Field("CVexpiryDate")]
         public DateTime ExpiryDate
         {
             get { return m_ExpiryDate; }
             set { m_ExpiryDate = value; }
         }
 
-        [PELDEBEX.ServerCluster.Common.Field("CVstage")]
+        [Field("CVstage")]
         public Guid StageId
         {
             get { return m_StageId; }
             set { m_StageId = value; }
         }
 
-        [PELDEBEX.ServerCluster.Common.Field("CVtype")]
+        [Field("CVtype")]
         public Guid TypeId
         {
             get { return m_TypeId; }
             set { m_TypeId = value; }
         }
 
-        [PELDEBEX.ServerCluster.Common.Field("CVownerId")]
+        [Field("CVownerId")]
         public Guid OwnerId
         {
             get { return m_OwnerId; }
             set { m_OwnerId = value; }
         }
 
-        [PELDEBEX.ServerCluster.Common.Field("CVsaleAmount")]
+        [Field("CVsaleAmount")]
         public float SaleAmount
         {
             get { return m_SaleAmount; }
             set { m_SaleAmount = value; }
         }
 
-        [PELDEBEX.ServerCluster.Common.Field("CVcurrency")]
+        [Field("CVcurrency")]
         public Guid CurrencyId
         {
             get { return m_CurrencyId; }
             set { m_CurrencyId = value; }
         }
 
-        [PELDEBEX.ServerCluster.Common.Field("CVcampaignId")]
+        [Field("CVcampaignId")]
         public Guid CampaignId
         {
             get { return m_CampaignId; }
             set { m_CampaignId = value; }
         }
 
-        [PELDEBEX.ServerCluster.Common.Field("CVcomment")]
+        [Field("CVcomment")]
         public string Comment
         {
             get { return m_Comment; }
             set { m_Comment = value; }
         }
 
-        [PELDEBEX.ServerCluster.Common.Field("CVprobability")]
+        [Field("CVprobability")]
         public int Probability
         {
             get { return m_Probability; }
@@ -122,7 +122,7 @@ namespace PELDEBEX.ServerCluster.Opportunity
             set { m_classification = value.ToString(); }
         }
 
-        [PELDEBEX.ServerCluster.Common.Field("CVinvoice")]
+        [Field("CVinvoice")]
         public string Invoice
         {
             get { return m_Invoice; }

@@ -55,7 +55,7 @@ namespace PELDEBEX.ServerCluster.Opportunity
         /// <summary>
         /// Sort position among properties of the same kind.
         /// </summary>
-        [PELDEBEX.ServerCluster.Common.Field("CVorder")]
+        [Field("CVorder")]
         public int Order
         {
             get { return m_Order; }
